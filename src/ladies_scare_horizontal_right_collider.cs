@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Moves the lady sideways toward the player while an object tagged playerTrigger stays in this
+/// Moves the lady sideways away from the player while an object tagged playerTrigger stays in this
 /// trigger, and stops her animation one second after it leaves.
 /// </summary>
 public class ladies_scare_horizontal_right_collider: MonoBehaviour{
@@ -33,7 +33,7 @@ public class ladies_scare_horizontal_right_collider: MonoBehaviour{
             animator.SetBool("lady_scary_horizontal_movement", true); //Cambiamos el estado de la animacion al entrar en el trigger
             // Step size is movementSpeed times Time.deltaTime, so at 9 units per second a 60 fps
             // frame moves about 0.15 units.
-            if(GameObject.FindGameObjectWithTag("Player").transform.position.x < lady.transform.position.x){
+            if(GameObject.FindGameObjectWithTag("Player").transform.position.x > lady.transform.position.x){
                 lady.transform.Translate(Vector3.left * movementSpeed * Time.deltaTime); //Mueve el gameobject a la izquierda
             }else{
                 lady.transform.Translate(Vector3.right * movementSpeed * Time.deltaTime); //Mueve el gameobject a la derecha

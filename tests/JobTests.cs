@@ -283,6 +283,19 @@ public class JobTests
 		Assert.False(Bool(lady, scared));
 	}
 
+	[Theory]
+	[InlineData(0, "LadyLeft", 1)]
+	[InlineData(0, "LadyLeft", -1)]
+	[InlineData(10, "LadyRight", 1)]
+	[InlineData(10, "LadyRight", -1)]
+	public void AHorizontallyScaredLadyMovesAwayFromThePlayer(int x, string lady, int side)
+	{
+		Hold(x * 10 + side * 10, D);
+		Hold(Math.Max(0, -(x * 10 + side * 10)), A);
+		Hold(200, S);
+		Assert.Equal(-side, Math.Sign(At(lady).x - x));
+	}
+
 	[Fact]
 	public void AWallBetweenCameraAndPlayerFades()
 	{
