@@ -137,7 +137,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Runs the routine up to its first yield at once.</summary>
-		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body) => Step(new Routine { body = body });
+		internal static void StartCoroutine(IEnumerator body) => Step(new Routine { body = body });
 
 		static void Step(Routine routine)
 		{

@@ -96,7 +96,7 @@ namespace UnityEngine
 
 		public static void print(object message) => Debug.Log(message);
 
-		public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+		public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(routine);
 
 		public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Engine.Call(this, methodName, null));
 	}
