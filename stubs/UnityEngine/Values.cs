@@ -46,7 +46,7 @@ namespace UnityEngine
 		public static Color white => new Color(1, 1, 1, 1);
 	}
 
-	public enum KeyCode { None, A, D, H, S, Space, W }
+	public enum KeyCode { A, D, H, S, Space, W }
 
 	/// <summary>The keys of the current frame, which the host hands to Engine.Frame.</summary>
 	public static class Input
