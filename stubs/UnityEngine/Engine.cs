@@ -18,6 +18,8 @@ namespace UnityEngine
 		public static Action<int> buildLevel;
 
 		internal static int? pendingLevel;
+		const float physicsStep = 0.02f;
+		static float physicsTime;
 		static HashSet<(BoxCollider, BoxCollider)> touching = new HashSet<(BoxCollider, BoxCollider)>();
 		static readonly List<Routine> routines = new List<Routine>();
 
@@ -37,9 +39,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame of 0.02 s with these keys held: Awake and Start where due, trigger messages,
-		/// Update, the coroutines started before this frame whose wait is over, then a level load
-		/// if one was asked for.
+		/// One frame of Time.deltaTime with these keys held: Awake and Start where due, trigger
+		/// messages once for each 0.02 s physics step that falls in the frame (none or several when
+		/// the frame is shorter or longer), Update, the coroutines started before this frame whose
+		/// wait is over, then a level load if one was asked for.
 		/// </summary>
 		public static void Frame(params KeyCode[] keys)
 		{
@@ -53,7 +56,8 @@ namespace UnityEngine
 				script.started = true;
 				Call(script, "Start", null);
 			}
-			Triggers();
+			for (physicsTime += Time.deltaTime; physicsTime > physicsStep - 1e-4f; physicsTime -= physicsStep)
+				Triggers();
 			foreach (var script in scripts.Where(s => s.started && s.gameObject.activeInHierarchy))
 				Call(script, "Update", null);
 			foreach (var routine in waiting)

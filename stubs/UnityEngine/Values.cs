@@ -60,8 +60,8 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		/// <summary>Every frame of the stand-in lasts 0.02 s.</summary>
-		public static float deltaTime => 0.02f;
+		/// <summary>A frame of the stand-in lasts 0.02 s unless the host sets another length.</summary>
+		public static float deltaTime = 0.02f;
 	}
 
 	public class WaitForSeconds
