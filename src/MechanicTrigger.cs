@@ -24,6 +24,7 @@ public class MechanicTrigger : MonoBehaviour {
 	public Rigidbody datRigid;
 	public Transform[] ClimbPoints;
 	private bool isClimbing;
+	private bool playerInside;
 	public Ability ActualMechanic;
 
 	void Start () 
@@ -112,10 +113,8 @@ public class MechanicTrigger : MonoBehaviour {
 		
 		if(other.name == "Player")
 		{
-			if(Input.GetKeyDown(KeyCode.Space))
-			{
-				ActivateMechanic ();
-			}
+			// Space is read in Update: a physics step can miss its key-down frame or see it twice.
+			playerInside = true;
 		}
 		else
 		{
@@ -127,6 +126,7 @@ public class MechanicTrigger : MonoBehaviour {
 	{
 		if(other.name == "Player")
 		{
+			playerInside = false;
 			StopMechanic();
 		}
 	}
@@ -178,6 +178,11 @@ public class MechanicTrigger : MonoBehaviour {
 		if(isClimbing)
 		{
 			return;
+		}
+		
+		if(playerInside && Input.GetKeyDown(KeyCode.Space))
+		{
+			ActivateMechanic ();
 		}
 		
 		if (Input.GetKeyUp (KeyCode.Space) && isPulling) 

@@ -14,6 +14,7 @@ public class JobTests
 	public JobTests()
 	{
 		Engine.buildLevel = Level.Build;
+		Time.deltaTime = 0.02f;
 		Engine.LoadLevel(0);
 		Engine.Frame(); // lets go of the keys that the test before held
 		Engine.LoadLevel(1);
@@ -158,6 +159,10 @@ public class JobTests
 		Hold(1);
 		Hold(1, Space);
 		Assert.False(Get("ScentTrail").activeSelf);
+		Time.deltaTime = 0.04f; // two physics steps a frame: the press still counts once
+		Hold(1);
+		Hold(1, Space);
+		Assert.True(Get("ScentTrail").activeSelf);
 	}
 
 	[Fact]
