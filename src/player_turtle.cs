@@ -52,9 +52,9 @@ public class Player_Turtle : Player {
 	private void OnTriggerEnter(Collider other)
 	{
 		
-		// GetKeyDown is true only in the frame Space goes down, so this fires only if that frame
-		// coincides with entering the trigger.
-		if( Input.GetKeyDown (KeyCode.Space) && other.tag=="trigger_reloj")
+		// GetKey holds in every physics step while Space is down, so this fires when the turtle
+		// enters the trigger with Space held.
+		if( Input.GetKey (KeyCode.Space) && other.tag=="trigger_reloj")
 		{
 				polymorph.ignoreMePlease = true;
 				animator.SetBool("turtle_hide",true);		

@@ -145,6 +145,13 @@ public class JobTests
 		Hold(5, S);
 		Hold(1, S, Space);
 		Assert.False(Polymorph.hide);
+		Hold(1);
+		Engine.LoadLevel(1);
+		Become(20);
+		Hold(80, S);
+		Hold(7, S, Space); // enters the clock's trigger with Space held down
+		Assert.True(Bool("MrSnuggle", "kill_snuggle"));
+		Assert.True(Polymorph.hide);
 	}
 
 	[Fact]
