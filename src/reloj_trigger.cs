@@ -6,6 +6,7 @@ using UnityEngine;
 public class reloj_trigger: MonoBehaviour{
 
     public GameObject clockAnimator;
+    private int inside;
 
 	void Start () {
 	}
@@ -18,14 +19,16 @@ public class reloj_trigger: MonoBehaviour{
     /// </summary>
     private void OnTriggerEnter(Collider other){
         print (other.tag);
+        inside++;
         clockAnimator.GetComponent<Animator>().SetBool("fast_time", true);
     }
 
     /// <summary>
-    /// Any collider leaving clears fast_time, even if others remain inside.
+    /// The last collider leaving clears fast_time.
     /// </summary>
     private void OnTriggerExit(Collider other){
-        clockAnimator.GetComponent<Animator>().SetBool("fast_time", false);
+        if (--inside == 0)
+            clockAnimator.GetComponent<Animator>().SetBool("fast_time", false);
     }
 
 }
