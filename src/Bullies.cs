@@ -55,10 +55,10 @@ public class Bullies : MonoBehaviour {
 		float distance = Vector3.Distance(playerTransform.position, myTransform.position);
 
 		var dir_x = (playerTransform.position.x - myTransform.position.x);
-		var dir_y = (playerTransform.position.z - myTransform.position.z);
+		var dir_z = (playerTransform.position.z - myTransform.position.z);
 		
 				
-		Vector3 movement = new Vector3 (dir_x * Time.deltaTime * movementSpeed, 4.92f, dir_y * Time.deltaTime * movementSpeed);
+		Vector3 movement = new Vector3 (dir_x * Time.deltaTime * movementSpeed, 4.92f, dir_z * Time.deltaTime * movementSpeed);
 		// Vertical movement is always zero, so the chase stays on the ground plane.
 		movement.y = 0;
 		
@@ -74,7 +74,7 @@ public class Bullies : MonoBehaviour {
 			print (distance);
 			controller.Move (movement);
 		}
-		else if(distance < 10 && player.hide)
+		else if(distance < detectionRange && player.hide)
 		{
 			lookDirection *= -1;
 			movement *= -1;
