@@ -32,12 +32,11 @@ public class FadeWalls : MonoBehaviour {
 		hits = Physics.RaycastAll (transform.position,directionToPlayer,lenght, layerMask);
 		for (int i=0; i<hits.Length;++i)
 		{
-			Transform temp = hits[i].transform;
-			if(!hiddenObjects.Contains(temp))
+			Transform hitObject = hits[i].transform;
+			if(!hiddenObjects.Contains(hitObject))
 			{
-				hiddenObjects.Add(temp);
-				Transform currRenderer = temp.transform;
-				SetAlpha(currRenderer.renderer.material,0.3f);
+				hiddenObjects.Add(hitObject);
+				SetAlpha(hitObject.renderer.material,0.3f);
 			}	
 		}
 		for(int i=0; i<hiddenObjects.Count; ++i)
@@ -53,9 +52,9 @@ public class FadeWalls : MonoBehaviour {
 			}
 			if(!wasFound)
 			{
-				Transform currRender = hiddenObjects[i];
-				SetAlpha(currRender.transform.renderer.material,1.0f);
-				currRender.renderer.enabled = true;
+				Transform hiddenObject = hiddenObjects[i];
+				SetAlpha(hiddenObject.renderer.material,1.0f);
+				hiddenObject.renderer.enabled = true;
 				hiddenObjects.RemoveAt(i);
 				// Step back after RemoveAt so the element shifted into slot i is checked too.
 				--i;
